@@ -73,7 +73,7 @@ public static class RectExtensions
     /// Maps a rect from this transform's local space to world space, offsetting by pivot and
     /// anchored position first.
     /// </summary>
-    public static Rect Transform(this Rect rect, RectTransform rectTransform)
+    public static Rect Transform(this RectTransform rectTransform, Rect rect)
     {
         Vector2 localSpaceMin = rect.min + rectTransform.rect.size * rectTransform.pivot + rectTransform.anchoredPosition;
         Vector2 localSpaceMax = rect.max + rectTransform.rect.size * rectTransform.pivot + rectTransform.anchoredPosition;

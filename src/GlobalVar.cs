@@ -1,0 +1,4 @@
+public static class GlobalVar
+{
+    public static string gPrevLevel;
+}
