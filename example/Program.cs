@@ -29,7 +29,7 @@ AutoScrollRect list = Add<AutoScrollRect>();
 list.scrollRect = list.gameObject.AddComponent<ScrollRect>();
 list.viewportRectTransform = NewRect(list.transform, 0, 200);
 list.contentRectTransform = NewRect(list.viewportRectTransform, -400, 600);
-GameObject item = NewRect(list.contentRectTransform, -30, 50).gameObject;
+GameObject item = NewRect(list.contentRectTransform, -105, 50).gameObject;
 
 BGImageRescale background = Add<BGImageRescale>();
 GameObject image = new GameObject("Image");

@@ -70,13 +70,12 @@ public class AutoScrollRect : MonoBehaviour
 public static class RectExtensions
 {
     /// <summary>
-    /// Maps a rect from this transform's local space to world space, offsetting by pivot and
-    /// anchored position first.
+    /// Maps a rect from this transform's local space to world space.
     /// </summary>
     public static Rect Transform(this RectTransform rectTransform, Rect rect)
     {
-        Vector2 localSpaceMin = rect.min + rectTransform.rect.size * rectTransform.pivot + rectTransform.anchoredPosition;
-        Vector2 localSpaceMax = rect.max + rectTransform.rect.size * rectTransform.pivot + rectTransform.anchoredPosition;
+        Vector2 localSpaceMin = rect.min;
+        Vector2 localSpaceMax = rect.max;
 
         Vector2 min = rectTransform.TransformPoint(localSpaceMin);
         Vector2 max = rectTransform.TransformPoint(localSpaceMax);
@@ -92,8 +91,8 @@ public static class RectExtensions
         Vector2 min = rectTransform.InverseTransformPoint(rect.min);
         Vector2 max = rectTransform.InverseTransformPoint(rect.max);
 
-        Vector2 localSpaceMin = min - rectTransform.rect.size * rectTransform.pivot - rectTransform.anchoredPosition;
-        Vector2 localSpaceMax = max - rectTransform.rect.size * rectTransform.pivot - rectTransform.anchoredPosition;
+        Vector2 localSpaceMin = min;
+        Vector2 localSpaceMax = max;
 
         return Rect.MinMaxRect(localSpaceMin.x, localSpaceMin.y, localSpaceMax.x, localSpaceMax.y);
     }

@@ -103,9 +103,9 @@ public class ScriptTests
         // Nothing, a selection outside the content, an item inside the viewport; 30 below, 40 above.
         Assert.Equal(1f, ScrollWith(null));
         Assert.Equal(1f, ScrollWith(autoScroll.viewportRectTransform.gameObject));
-        Assert.Equal(1f, ScrollWith(NewRect(autoScroll.contentRectTransform, 50, 50).gameObject));
-        Assert.Equal(0.925, ScrollWith(NewRect(autoScroll.contentRectTransform, -30, 50).gameObject), 5);
-        Assert.Equal(1.025, ScrollWith(NewRect(autoScroll.contentRectTransform, 190, 50).gameObject), 5);
+        Assert.Equal(1f, ScrollWith(NewRect(autoScroll.contentRectTransform, -30, 50).gameObject));
+        Assert.Equal(0.925, ScrollWith(NewRect(autoScroll.contentRectTransform, -105, 50).gameObject), 5);
+        Assert.Equal(1.025, ScrollWith(NewRect(autoScroll.contentRectTransform, 115, 50).gameObject), 5);
     }
 
     [Fact]
