@@ -74,11 +74,8 @@ public static class RectExtensions
     /// </summary>
     public static Rect Transform(this RectTransform rectTransform, Rect rect)
     {
-        Vector2 localSpaceMin = rect.min;
-        Vector2 localSpaceMax = rect.max;
-
-        Vector2 min = rectTransform.TransformPoint(localSpaceMin);
-        Vector2 max = rectTransform.TransformPoint(localSpaceMax);
+        Vector2 min = rectTransform.TransformPoint(rect.min);
+        Vector2 max = rectTransform.TransformPoint(rect.max);
 
         return Rect.MinMaxRect(min.x, min.y, max.x, max.y);
     }
@@ -91,9 +88,6 @@ public static class RectExtensions
         Vector2 min = rectTransform.InverseTransformPoint(rect.min);
         Vector2 max = rectTransform.InverseTransformPoint(rect.max);
 
-        Vector2 localSpaceMin = min;
-        Vector2 localSpaceMax = max;
-
-        return Rect.MinMaxRect(localSpaceMin.x, localSpaceMin.y, localSpaceMax.x, localSpaceMax.y);
+        return Rect.MinMaxRect(min.x, min.y, max.x, max.y);
     }
 }
