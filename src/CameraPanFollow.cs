@@ -5,15 +5,15 @@ public class CameraPanFollow : MonoBehaviour
     public GameObject myPlayer;
 
     public float myMaxDist = 10f;
-    private Vector3 myInitialPos;
+    private Vector3 myTargetPos;
     public float mySpeed = 2f;
     private float dist;
     private float myInitialZ;
 
     void Start()
     {
-        myInitialPos = transform.position;
-        myInitialZ = myInitialPos.z;
+        myTargetPos = transform.position;
+        myInitialZ = myTargetPos.z;
     }
 
     void FixedUpdate()
@@ -22,14 +22,14 @@ public class CameraPanFollow : MonoBehaviour
 
         // Unlike the target in CameraPanFollow_2D, this one includes the player's z, so depth is
         // followed too.
-        myInitialPos = new Vector3(myPlayer.transform.position.x, myPlayer.transform.position.y, myPlayer.transform.position.z);
-        dist = Vector3.Distance(transform.position, myInitialPos);
+        myTargetPos = new Vector3(myPlayer.transform.position.x, myPlayer.transform.position.y, myPlayer.transform.position.z);
+        dist = Vector3.Distance(transform.position, myTargetPos);
         
         // Moves only once the player is at least myMaxDist away, with a fixed smooth time of 0.3.
         if(dist >= myMaxDist)
         {
             Vector3 velocity = Vector3.zero;
-            transform.position = Vector3.SmoothDamp(transform.position, myInitialPos, ref velocity, 0.3f);
+            transform.position = Vector3.SmoothDamp(transform.position, myTargetPos, ref velocity, 0.3f);
         }
 
     }
